@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace BIOPLUGINACTXLib
+{
+	/// <summary>
+	/// Hidden from COM; this delegate only serves managed subscribers to SendResult.
+	/// </summary>
+	[ComVisible(false)]
+	public delegate void _DBioPlugInActXEvents_SendResultEventHandler();
+}
