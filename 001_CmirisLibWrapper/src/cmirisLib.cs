@@ -13,7 +13,7 @@ namespace CmirisLibWrapper
 	/// out. Entries with a plain [DllImport(lib)] keep PreserveSig at its default of true, so the
 	/// int comes back unchanged, nothing is thrown, and the caller must check it.
 	/// </summary>
-	static class cmirisLib
+	public static class cmirisLib
 	{
 		/// <summary>
 		/// Bare file name, so Windows resolves it through the normal DLL search order, starting

@@ -426,6 +426,28 @@ namespace BIOPLUGINACTXLib {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(83)]
         public virtual extern void VerifyEnrollData([MarshalAs(UnmanagedType.Struct)] object leftEnrollData, short DataSize1, [MarshalAs(UnmanagedType.Struct)] object rightEnrollData, short DataSize2);
+        
+        public virtual extern event _DBioPlugInActXEvents_SendResultEventHandler SendResult;
+        
+        public virtual extern event _DBioPlugInActXEvents_OnVerifyEventHandler OnVerify;
+        
+        public virtual extern event _DBioPlugInActXEvents_OnDeleteEventHandler OnDelete;
+        
+        public virtual extern event _DBioPlugInActXEvents_OnChangeEventHandler OnChange;
+        
+        public virtual extern event _DBioPlugInActXEvents_OnIdentifyEventHandler OnIdentify;
+        
+        public virtual extern event _DBioPlugInActXEvents_OnRegisterEventHandler OnRegister;
+        
+        public virtual extern event _DBioPlugInActXEvents_OnScannerStatusEventHandler OnScannerStatus;
+        
+        public virtual extern event _DBioPlugInActXEvents_OnScanEventHandler OnScan;
+        
+        public virtual extern event _DBioPlugInActXEvents_OnConfigurationEventHandler OnConfiguration;
+        
+        public virtual extern event _DBioPlugInActXEvents_OnCaptureEventHandler OnCapture;
+        
+        public virtual extern event _DBioPlugInActXEvents_OnErrorEventHandler OnError;
 
     }
 }
