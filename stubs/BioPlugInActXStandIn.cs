@@ -222,7 +222,7 @@ namespace Stubs
                 Report(prints.FirstOrDefault(p => Matches(p.Value.Templates, probe)).Key ?? noMatchValue, s => s.OnIdentify());
         }
 
-        void CaptureForVerification(bool both)
+        void Capture(bool both)
         {
             if (Scan(both) != null)
                 Succeed(s => s.OnCapture());
@@ -253,8 +253,8 @@ namespace Stubs
         public void VerifySinglePrint(string ID) => Verify(ID, false, false);
         public void VerifyQuick(string ID) => Verify(ID, false, true);
         public void VerifyQuickU(string ID) => VerifyQuick(ID);
-        public void CaptureVerifyShortFingerData(object Location) => CaptureForVerification(true);
-        public void CaptureVerifySingleShortFingerData(object Location) => CaptureForVerification(false);
+        public void CaptureVerifyShortFingerData(object Location) => Capture(true);
+        public void CaptureVerifySingleShortFingerData(object Location) => Capture(false);
         public void VerifyFingerData(object FingerData, short DataSize) => VerifyAgainstScanner(Templates(FingerData, DataSize));
 
         public void VerifyEnrollData(object leftEnrollData, short DataSize1, object rightEnrollData, short DataSize2)
@@ -343,11 +343,7 @@ namespace Stubs
 
         // Captured data.
 
-        public void CaptureFingerData(object Location)
-        {
-            if (Scan(right != null) != null)
-                Succeed(s => s.OnCapture());
-        }
+        public void CaptureFingerData(object Location) => Capture(right != null);
 
         byte[] Captured(bool rightFinger)
         {

@@ -45,12 +45,11 @@ namespace Stubs
         handwritingThicknessColor thicknessColor;
         HandwritingThicknessColor24 thicknessColor24;
         Rectangle displayArea;
-        byte[] hostPublicKey, dhPrime, dhBase, screen;
+        byte[] hostPublicKey, dhPrime, dhBase;
         BigInteger devicePrivateKey;
         Dictionary<encryptionCommandNumber, encryptionCommand> commands;
         IEncryptionStatus encryptionStatus;
         statusCode status;
-        List<byte> image;
         uint sessionId;
         int samples;
         byte[] key, pendingSample;
@@ -92,8 +91,6 @@ namespace Stubs
             commands = new Dictionary<encryptionCommandNumber, encryptionCommand>();
             encryptionStatus = new PadEncryptionStatus(0, 0, 0, StatusCodeRSA.StatusCodeRSA_NotReady);
             status = statusCode.StatusCode_Ready;
-            image = null;
-            screen = null;
             key = pendingSample = null;
         }
 
@@ -180,7 +177,6 @@ namespace Stubs
 
         public void setClearScreen()
         {
-            screen = null;
             Accept(ReportId.ReportId_ClearScreen);
         }
 
@@ -188,7 +184,6 @@ namespace Stubs
         {
             if (area == null)
                 throw Refuse(RefusedValue, "no area to clear");
-            screen = null;
             Accept(ReportId.ReportId_ClearScreenArea);
         }
 
@@ -209,7 +204,7 @@ namespace Stubs
             Accept(ReportId.ReportId_InkThreshold);
         }
 
-        // Image upload: start, blocks, end.
+        // Image upload: start, blocks, end. The stand-in has no screen, so the image is kept nowhere.
 
         public void setStartImageData(byte encodingMode) => StartImage(encodingMode, ReportId.ReportId_StartImageData);
 
@@ -225,14 +220,12 @@ namespace Stubs
             Defined<encodingMode>(encodingMode);
             InState(statusCode.StatusCode_Ready, "image upload");
             status = statusCode.StatusCode_Image;
-            image = new List<byte>();
             Accept(command);
         }
 
         public void setImageDataBlock(byte[] imageDataBlock)
         {
             InState(statusCode.StatusCode_Image, "an image block");
-            image.AddRange(imageDataBlock);
             Accept(ReportId.ReportId_ImageDataBlock);
         }
 
@@ -242,9 +235,6 @@ namespace Stubs
         {
             Defined<endImageDataFlag>(endImageDataFlag);
             InState(statusCode.StatusCode_Image, "the end of an image");
-            if (endImageDataFlag == (byte)ralleNix.endImageDataFlag.EndImageDataFlag_Commit)
-                screen = image.ToArray();
-            image = null;
             status = statusCode.StatusCode_Ready;
             Accept(ReportId.ReportId_EndImageData);
         }
