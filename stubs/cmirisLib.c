@@ -349,18 +349,6 @@ HRESULT cmi_forceCapture(void *handle)
 	})
 }
 
-HRESULT cmi_getWhichEye(void *handle, int *which_eye, int *result)
-{
-	COMMAND(handle, {
-		if (!which_eye || !result)
-			hr = E_POINTER;
-		else {
-			*which_eye = c->which_eye;
-			*result = 0;
-		}
-	})
-}
-
 HRESULT cmi_setWhichEye(void *handle, int which_eye)
 {
 	COMMAND(handle, {
@@ -442,6 +430,7 @@ HRESULT cmi_setBMTMode(void *handle, int mode)
 #define SET2(name, field) \
 	int name(void *handle, int a, int b) { STATUS(handle, 1, { c->field[0] = a; c->field[1] = b; }) }
 
+GET1(cmi_getWhichEye, int, which_eye)
 GET1(cmi_getGazeDetectionEnabled, int, gaze)
 SET1(cmi_setGazeDetectionEnabled, int, gaze, FLAG(v))
 GET1(cmi_getLivenessDetectionEnabled, int, liveness)

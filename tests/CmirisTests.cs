@@ -162,6 +162,11 @@ public class CmirisTests
         Assert.Equal(E_INVALIDARG, HResultOf(() => cmirisLib.cmi_setWhichEye(handle, (WhichEye)4)));
         Assert.Equal(0, cmirisLib.cmi_getWhichEye(handle, out int eye));
         Assert.Equal(WhichEye.CMI_EYE_RIGHT_EYE, (WhichEye)eye);
+        var destroyed = cmirisLib.cmi_createCMIris(DeviceModel.CMI_MODEL_EMX);
+        cmirisLib.cmi_destroyCMIris(destroyed.DangerousGetHandle());
+        int status = cmirisLib.cmi_getWhichEye(destroyed, out _);
+        destroyed.SetHandleAsInvalid();
+        Assert.Equal(1, status);
 
         cmirisLib.cmi_setIrisMargins(handle, 1, 2, 3, 4);
         Assert.Equal(E_INVALIDARG, HResultOf(() => cmirisLib.cmi_setIrisMargins(handle, 1, 2, -3, 4)));

@@ -315,7 +315,7 @@ namespace CmirisLibWrapper
 		*   @retval CMI_EYE_EITHER_EYE_BOTH_LEADSTO_SUCCESS Either eye mode(Both of eyes lead to success).
 		*   @retval CMI_EYE_EITHER_EYE_ONE_LEADSTO_SUCCESS Either eye mode(Only one eye leads to success).
 		*/
-		[DllImport(lib, PreserveSig = false)]
+		[DllImport(lib)]
 		public extern static int cmi_getWhichEye(CMI_HANDLE handle, out int whichEye);
 
 
