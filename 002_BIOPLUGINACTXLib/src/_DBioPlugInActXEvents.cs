@@ -11,7 +11,7 @@ namespace BIOPLUGINACTXLib
 	[ComImport]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	[Guid("2347BCBD-B201-46D7-B59B-3F243FB23294")]
-	[TypeLibType(4096)]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable)]
 	public interface _DBioPlugInActXEvents
 	{
 		/// <summary>

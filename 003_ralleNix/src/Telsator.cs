@@ -257,14 +257,14 @@ namespace ralleNix {
   }
   
   /// <summary>
-  /// InterfaceType(2) makes this an IDispatch-only interface, so calls are routed by DispId and not
+  /// InterfaceIsIDispatch makes this an IDispatch-only interface, so calls are routed by DispId and not
   /// by vtable slot; changing a DispId breaks event delivery even when the method name stays the
   /// same.
   /// </summary>
   [ComImport,
   Guid("2000C72A-E338-477E-B359-D6D00006D29E"),
   TypeLibType(4224),
-  InterfaceType(2)]
+  InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
   public interface ITabletEvents {
     [DispId(0x1B01)]
     void onGetReportException([In, MarshalAs(UnmanagedType.Interface)]
@@ -302,7 +302,7 @@ namespace ralleNix {
   [ComImport,
   Guid("2000CDC6-621B-453D-89E6-46C2BEB326C6"),
   TypeLibType(4224),
-  InterfaceType(2)]
+  InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
   public interface ITabletEvents2 {
     /// <summary>
     /// The DispIds here must match the ones the COM server fires; the member order differs from
@@ -455,9 +455,9 @@ namespace ralleNix {
   TypeLibType(4288)]
   public interface IUsbDevices : IEnumerable {
     /// <summary>
-    /// TypeLibFunc(64) marks the member as hidden, as is usual for the enumerator slot.
+    /// The member is hidden, as is usual for the enumerator slot.
     /// </summary>
-    [TypeLibFunc(64)]
+    [TypeLibFunc(TypeLibFuncFlags.FHidden)]
     [DispId(-4)]
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     new IEnumerator GetEnumerator();

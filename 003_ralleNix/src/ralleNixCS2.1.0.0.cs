@@ -9,7 +9,7 @@ namespace ralleNix
     /// inherited IProtocol members, so inserting, removing or reordering entries here shifts every
     /// later slot even though DispIds stay the same.
     /// </summary>
-    [ComImport, TypeLibType((short) 0x10c0), Guid("2000C3D3-538B-485D-ABD8-7D6C89FC0039")]
+    [ComImport, TypeLibType(0x10c0), Guid("2000C3D3-538B-485D-ABD8-7D6C89FC0039")]
     public interface IProtocol2 : IProtocol
     {
         /// <summary>
@@ -148,7 +148,7 @@ namespace ralleNix
     /// <summary>
     /// A raw report as bytes; the data property returns a marshalled copy, not a live view.
     /// </summary>
-    [Guid("2000122F-B55F-40DE-9284-277D32AEE77F"), TypeLibType((short) 0x10c0), ComImport]
+    [Guid("2000122F-B55F-40DE-9284-277D32AEE77F"), TypeLibType(0x10c0), ComImport]
     public interface IReport
     {
         [DispId(0x501)]
@@ -160,7 +160,7 @@ namespace ralleNix
     /// DispId, so each DispId here must match the event the pad library fires; renaming a method is
     /// harmless, changing a DispId silently stops that event arriving.
     /// </summary>
-    [ComImport, InterfaceType((short) 2), TypeLibType((short) 0x1080), Guid("20004D65-E291-4B63-8062-7E99EBD21BDF")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(0x1080), Guid("20004D65-E291-4B63-8062-7E99EBD21BDF")]
     public interface IReportHandlerEvents
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1501)]
@@ -182,7 +182,7 @@ namespace ralleNix
     /// same numbers and signatures, and 0x1507 to 0x1509 are added, so a sink written for either
     /// interface receives the shared events under identical ids.
     /// </summary>
-    [ComImport, InterfaceType((short) 2), Guid("2000595F-4D16-4988-8D37-9FE46084E26F"), TypeLibType((short) 0x1080)]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("2000595F-4D16-4988-8D37-9FE46084E26F"), TypeLibType(0x1080)]
     public interface IReportHandlerEvents2
     {
         [DispId(0x1501), MethodImpl(MethodImplOptions.InternalCall)]
@@ -259,7 +259,7 @@ namespace ralleNix
     /// Status snapshot from the pad: a status code, the result code of the last command, and a
     /// status word.
     /// </summary>
-    [Guid("2000F706-6451-4F84-BA53-EA90D9BD52DB"), TypeLibType((short) 0x10c0), ComImport]
+    [Guid("2000F706-6451-4F84-BA53-EA90D9BD52DB"), TypeLibType(0x10c0), ComImport]
     public interface IStatus
     {
         [DispId(0xa01)]
@@ -277,7 +277,7 @@ namespace ralleNix
     /// then computeSharedKey with the pad's public key, after which decrypt turns encrypted pen
     /// data into plain bytes.
     /// </summary>
-    [ComImport, Guid("2000B2ED-AEDA-4E86-8A69-BB987FA3B238"), TypeLibType((short) 0x10c0)]
+    [ComImport, Guid("2000B2ED-AEDA-4E86-8A69-BB987FA3B238"), TypeLibType(0x10c0)]
     public interface ITabletEncryptionHandler
     {
         /// <summary>
